@@ -282,13 +282,13 @@ namespace NorroTor
                 }
                 var penDataStream = penData.GetAsStream();
 
-                if (penData.GetDataType() == PenDataType.EncryptedPgc)
+                if (penData.GetDataType() == PenDataType.EncryptedPGC)
                 {
                     logger.Info("Handling encrypted PGC in pen " + pen.GetId());
                     var p = new EncryptedPGC(penData, pen.GetId());
                     penDocs.Add(new PenDocument(p, true));
                 }
-                else if (penData.GetDataType() == PenDataType.Stf2)
+                else if (penData.GetDataType() == PenDataType.STF2)
                 {
                     // An STF2 block that converts to zero PGC bytes holds no strokes, so it is
                     // skipped like empty data.
@@ -300,13 +300,13 @@ namespace NorroTor
                     var p = new STF2(penData, pen.GetId());
                     penDocs.Add(new PenDocument(p, true));
                 }
-                else if (penData.GetDataType() == PenDataType.EncStf2)
+                else if (penData.GetDataType() == PenDataType.EncryptedSTF2)
                 {
                     logger.Info("Handling encrypted STF2 data in pen " + pen.GetId());
                     var p = new EncryptedSTF2(penData, pen.GetId());
                     penDocs.Add(new PenDocument(p, true));
                 }
-                else if (penData.GetDataType() == PenDataType.Pgc)
+                else if (penData.GetDataType() == PenDataType.PGC)
                 {
                     logger.Info("Handling PGC data in pen " + pen.GetId());
                     var p = new PGC(penData, pen.GetId());
@@ -320,24 +320,24 @@ namespace NorroTor
                                                       penData.GetDataType().ToString() +
                                                       "' support not implemented yet");
                 }
+            }
 
-                try
+            try
+            {
+                foreach (var d in penDocs)
                 {
-                    foreach (var d in penDocs)
-                    {
-                        penDocumentStorage.AddPenDocument(d);
-                    }
-                    // Strokes are cleared only after every document has been added without an
-                    // exception. A failed add leaves the strokes on the pen so they can be read
-                    // again.
-                    RemoveStrokes(pen);
+                    penDocumentStorage.AddPenDocument(d);
                 }
-                catch (Exception e)
-                {
-                    var msg= "Failed saving strokes from pen! Please check log files and report. Strokes are still in pen";
-                    logger.Error(msg, e);
-                    guiForm.ShowErrorMessageBox(msg, "Failed saving strokes");
-                }
+                // Strokes are cleared only after every document has been added without an
+                // exception. A failed add leaves the strokes on the pen so they can be read
+                // again.
+                RemoveStrokes(pen);
+            }
+            catch (Exception e)
+            {
+                var msg= "Failed saving strokes from pen! Please check log files and report. Strokes are still in pen";
+                logger.Error(msg, e);
+                guiForm.ShowErrorMessageBox(msg, "Failed saving strokes");
             }
         }
         private void RemoveStrokes(IPen pen)

@@ -1,4 +1,3 @@
-using Evmetix.Live.InkConverter.Converters;
 using NorroTor.NorroTorCommunicator;
 using CredentialManagement;
 using Common.Logging;

@@ -11,6 +11,7 @@ using NorroTor.PenDataProvider;
 using Evmetix.Live.PenAccess.Common;
 using Evmetix.Live.PenAccess.Client;
 using RestSharp;
+using RestSharp.Authenticators;
 using Common.Logging;
 
 namespace NorroTor.NorroTorCommunicator.RestfulApi
@@ -361,7 +362,7 @@ namespace NorroTor.NorroTorCommunicator.RestfulApi
             }
             else if (response.StatusCode == HttpStatusCode.PreconditionFailed)
             {
-                var deserializer = new RestSharp.Deserializers.JsonDeserializer();
+                var deserializer = new RestSharp.Serialization.Json.JsonDeserializer();
                 var statusMessageObj = deserializer.Deserialize<Dictionary<string, string>>(response);
 
                 // A 412 with status "stf_missing_strokes" means the capture holds no strokes, so
