@@ -1,3 +1,5 @@
+using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -9,6 +11,15 @@ namespace NorroTor
     public class ImageListBox : ListBox
     {
         private const int ItemPadding = 4;
+
+        // A document's changes reach the list as ItemChanged, which does not repaint the item by itself
+        protected override void OnDataSourceChanged(EventArgs e)
+        {
+            base.OnDataSourceChanged(e);
+            var list = DataSource as IBindingList;
+            if (list != null)
+                list.ListChanged += (sender, args) => Invalidate();
+        }
 
         protected override void OnMeasureItem(MeasureItemEventArgs e)
         {
