@@ -96,12 +96,12 @@ class Handler(BaseHTTPRequestHandler):
 
 
 def make_certificate(folder):
+    """A new certificate at every start (its subject names this server), trusted for Mono."""
     cert, key = os.path.join(folder, "server.crt"), os.path.join(folder, "server.key")
-    if not os.path.exists(cert):
-        subprocess.run(["openssl", "req", "-x509", "-newkey", "rsa:2048", "-nodes", "-days", "30", "-subj", "/CN=localhost",
-                        "-addext", "subjectAltName=DNS:localhost", "-keyout", key, "-out", cert],
-                       check=True, capture_output=True)
-        subprocess.run(["cert-sync", "--quiet", "--user", cert], check=True, capture_output=True)
+    subprocess.run(["openssl", "req", "-x509", "-newkey", "rsa:2048", "-nodes", "-days", "30",
+                    "-subj", "/CN=localhost/O=formserver %d" % os.getpid(), "-addext", "subjectAltName=DNS:localhost",
+                    "-keyout", key, "-out", cert], check=True, capture_output=True)
+    subprocess.run(["cert-sync", "--quiet", "--user", cert], check=True, capture_output=True)
     return cert, key
 
 

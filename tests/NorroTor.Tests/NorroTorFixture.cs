@@ -120,7 +120,7 @@ namespace NorroTor.Tests
 
         public PenDocument[] AddedFrom(string penId)
         {
-            lock (Added) return Added.Where(d => d.PenData.PenID == penId).Distinct().ToArray();
+            lock (Added) return Added.Where(d => d.PenData.PenID == penId).ToArray();
         }
 
         /// <summary>Calls a non-public method the way its event would.</summary>

@@ -23,6 +23,16 @@ namespace NorroTor.Tests
             this.app = app;
         }
 
+        /// <summary>Selects a document in the list and clicks an item of its context menu.</summary>
+        private void ClickMenu(PenDocument document, string item)
+        {
+            var list = NorroTorFixture.Field<ListBox>(app.Gui, "penDocumentsListBox");
+            var menu = NorroTorFixture.Field<ContextMenuStrip>(app.Gui, "penDocumentListContextMenuStrip");
+            list.ClearSelected();
+            list.SelectedItem = document;
+            NorroTorFixture.Call(app.Gui, "penDocumentListContextMenuStrip_ItemClicked", menu, new ToolStripItemClickedEventArgs(menu.Items[item]));
+        }
+
         private PenDocument WaitForDocument(Func<PenDocument, bool> match, string what)
         {
             PenDocument found = null;
@@ -148,15 +158,11 @@ namespace NorroTor.Tests
 
             var history = app.OnUi(() =>
             {
-                var list = NorroTorFixture.Field<ListBox>(app.Gui, "penDocumentsListBox");
-                var menu = NorroTorFixture.Field<ContextMenuStrip>(app.Gui, "penDocumentListContextMenuStrip");
-                list.ClearSelected();
-                list.SelectedItem = document;
-                NorroTorFixture.Call(app.Gui, "penDocumentListContextMenuStrip_ItemClicked", menu, new ToolStripItemClickedEventArgs(menu.Items["historyToolStripMenuItem"]));
+                ClickMenu(document, "historyToolStripMenuItem");
                 var form = Application.OpenForms.OfType<HistoryForm>().Last();
                 var items = NorroTorFixture.Field<ListView>(form, "historyListView").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray();
                 form.Close();
-                NorroTorFixture.Call(app.Gui, "penDocumentsListBox_KeyUp", list, new KeyEventArgs(Keys.Delete));
+                NorroTorFixture.Call(app.Gui, "penDocumentsListBox_KeyUp", null, new KeyEventArgs(Keys.Delete));
                 return items;
             });
 
@@ -212,14 +218,7 @@ namespace NorroTor.Tests
                 Assert.True(File.Exists(parked));
 
                 SaveSettings(app.Port, true);
-                app.OnUi(() =>
-                {
-                    var list = NorroTorFixture.Field<ListBox>(app.Gui, "penDocumentsListBox");
-                    var menu = NorroTorFixture.Field<ContextMenuStrip>(app.Gui, "penDocumentListContextMenuStrip");
-                    list.ClearSelected();
-                    list.SelectedItem = document;
-                    NorroTorFixture.Call(app.Gui, "penDocumentListContextMenuStrip_ItemClicked", menu, new ToolStripItemClickedEventArgs(menu.Items["resendToolStripMenuItem"]));
-                });
+                app.OnUi(() => ClickMenu(document, "resendToolStripMenuItem"));
                 WaitForDocument(d => d.PenData.PenID == "PEN-J9" && d.Name == "Timesheet" && d.Status == Status.OK, "the resent document");
                 NorroTorFixture.WaitFor(() => !File.Exists(parked), "the inbox to take the file");
             }
