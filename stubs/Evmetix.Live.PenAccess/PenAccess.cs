@@ -74,9 +74,14 @@ namespace Evmetix.Live.PenAccess.Client
             get { return Environment.GetEnvironmentVariable(DockVariable); }
         }
 
+        private static bool DockExists
+        {
+            get { return !string.IsNullOrEmpty(DockFolder) && Directory.Exists(DockFolder); }
+        }
+
         public PenClient()
         {
-            if (string.IsNullOrEmpty(DockFolder) || !Directory.Exists(DockFolder))
+            if (!DockExists)
                 return;
             watcher = new FileSystemWatcher(DockFolder);
             watcher.Created += (sender, e) => Docked(e.FullPath);
@@ -94,7 +99,7 @@ namespace Evmetix.Live.PenAccess.Client
 
         public IPen[] GetDockedPens()
         {
-            if (string.IsNullOrEmpty(DockFolder) || !Directory.Exists(DockFolder))
+            if (!DockExists)
                 return new IPen[0];
             return Directory.GetDirectories(DockFolder).OrderBy(d => d).Select(d => (IPen)new DockedPen(d)).ToArray();
         }
@@ -140,17 +145,21 @@ namespace Evmetix.Live.PenAccess.Client
             return Directory.GetFiles(folder).Where(f => Types.ContainsKey(Path.GetExtension(f).ToLowerInvariant())).OrderBy(f => f);
         }
 
-        public IPenData[] GetPenData()
+        private void RequireUnlocked()
         {
             if (IsLocked)
                 throw new UnauthorizedAccessException("Pen " + GetId() + " is locked");
+        }
+
+        public IPenData[] GetPenData()
+        {
+            RequireUnlocked();
             return DataFiles().Select(f => (IPenData)new PenDataBlock(File.ReadAllBytes(f), Types[Path.GetExtension(f).ToLowerInvariant()])).ToArray();
         }
 
         public void RemoveStrokes()
         {
-            if (IsLocked)
-                throw new UnauthorizedAccessException("Pen " + GetId() + " is locked");
+            RequireUnlocked();
             foreach (var f in DataFiles())
                 File.Delete(f);
         }
