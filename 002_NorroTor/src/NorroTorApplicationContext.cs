@@ -252,6 +252,7 @@ namespace NorroTor
                 var form = new UnlockPenForm(pen);
                 form.StartPosition = FormStartPosition.CenterParent;
                 form.ShowDialog();
+                form.Dispose();
             }
 
         }

@@ -436,14 +436,14 @@ namespace NorroTor.NorroTorCommunicator.RestfulApi
 
                 PenDocument newPenDocument = new PenDocument(newPenData);
 
-                // The label is preferred over the app name; the name is empty when both are empty.
-                // A null label counts as non-empty here.
+                // The label is preferred over the app name; the name is empty when both are empty
+                // or missing.
                 string name = "";
-                if (booklet.label != "")
+                if (!string.IsNullOrEmpty(booklet.label))
                 {
                     name = booklet.label;
                 }
-                else if (booklet.app_name != "")
+                else if (!string.IsNullOrEmpty(booklet.app_name))
                 {
                     name = booklet.app_name;
                 }
