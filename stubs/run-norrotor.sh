@@ -12,7 +12,7 @@ python3 "$top/stubs/formserver/formserver.py" --port "${FORMSERVER_PORT:-8443}" 
 server=$!
 trap 'kill $server 2>/dev/null' EXIT
 until (exec 3<>"/dev/tcp/localhost/${FORMSERVER_PORT:-8443}") 2>/dev/null; do sleep 0.2; done
-cd "$top/002_NorroTor/bin/Debug/net48"
+cd "$top/NorroTor/bin/Debug/net48"
 # Log out restarts NorroTor in a new process: the server stays while one runs, whatever Mono's exit status
 mono NorroTor.exe || true
 while pgrep -f "$PWD/NorroTor.exe" > /dev/null; do sleep 1; done
