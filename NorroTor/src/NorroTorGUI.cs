@@ -96,7 +96,7 @@ namespace NorroTor
             }
         }
 
-        readonly int BallonTipTimeout = 2500;
+        readonly int BalloonTipTimeout = 2500;
 
         public NorroTorGUI()
         {
@@ -134,7 +134,7 @@ namespace NorroTor
         public void ShowSystemTrayNotification(string tipText, ToolTipIcon icon)
         {
             Version version = Assembly.GetExecutingAssembly().GetName().Version;
-            systemTrayNotifyIcon.ShowBalloonTip(BallonTipTimeout, Assembly.GetExecutingAssembly().GetName().Name + " " + version, tipText, icon);
+            systemTrayNotifyIcon.ShowBalloonTip(BalloonTipTimeout, Assembly.GetExecutingAssembly().GetName().Name + " " + version, tipText, icon);
         }
 
         private void serverPortTextBox_KeyPress(object sender, KeyPressEventArgs e)
@@ -376,11 +376,11 @@ namespace NorroTor
                 if (oldFormidableProxyCredential.Exists())
                 {
                     oldFormidableProxyCredential.Load();
-                    var newFormidableProxyCredential = new CredentialManagement.Credential();
-                    newFormidableProxyCredential.Target = "NorroTorProxy";
-                    newFormidableProxyCredential.Password = oldFormidableProxyCredential.Password;
-                    newFormidableProxyCredential.Username = oldFormidableProxyCredential.Username;
-                    newFormidableProxyCredential.Save();
+                    var norroTorProxyCredential = new CredentialManagement.Credential();
+                    norroTorProxyCredential.Target = "NorroTorProxy";
+                    norroTorProxyCredential.Password = oldFormidableProxyCredential.Password;
+                    norroTorProxyCredential.Username = oldFormidableProxyCredential.Username;
+                    norroTorProxyCredential.Save();
                     oldFormidableProxyCredential.Delete();
                 }
             }

@@ -66,10 +66,10 @@ namespace NorroTor.Tests
         [Fact]
         public void DockedPenBlocksBecomeDocumentsAndItsStrokesAreRemoved()
         {
-            string pen = app.DockPen("PEN-J3", "a.stf2", InspectionStf2, "b.pgc", TimesheetPgc, "c.stf2", "STF2\npage 70.0.0.1 pen\n", "d.pgc", "");
+            string pen = app.DockPen("PEN-DOCKED", "a.stf2", InspectionStf2, "b.pgc", TimesheetPgc, "c.stf2", "STF2\npage 70.0.0.1 pen\n", "d.pgc", "");
 
             NorroTorFixture.WaitFor(() => Directory.GetFiles(pen).Length == 0, "the pen's strokes to be removed");
-            var documents = app.AddedFrom("PEN-J3").Where(d => d.NeedsSplitting).ToArray();
+            var documents = app.AddedFrom("PEN-DOCKED").Where(d => d.NeedsSplitting).ToArray();
             Assert.Equal(new[] { typeof(STF2), typeof(PGC) }, documents.Select(d => d.PenData.GetType()));
         }
 
@@ -87,12 +87,12 @@ namespace NorroTor.Tests
         public void InboxFilesBecomeDocumentsAndOtherFilesStay()
         {
             Directory.CreateDirectory(app.Inbox);
-            File.WriteAllText(Path.Combine(app.Inbox, "j4.PGC"), TimesheetPgc);
-            File.WriteAllText(Path.Combine(app.Inbox, "j4.stf2"), InspectionStf2);
-            File.WriteAllText(Path.Combine(app.Inbox, "j4.txt"), "not pen data");
+            File.WriteAllText(Path.Combine(app.Inbox, "inbox.PGC"), TimesheetPgc);
+            File.WriteAllText(Path.Combine(app.Inbox, "inbox.stf2"), InspectionStf2);
+            File.WriteAllText(Path.Combine(app.Inbox, "inbox.txt"), "not pen data");
 
-            NorroTorFixture.WaitFor(() => Directory.GetFiles(app.Inbox, "j4.*").Length == 1, "the pen files to be taken");
-            Assert.True(File.Exists(Path.Combine(app.Inbox, "j4.txt")));
+            NorroTorFixture.WaitFor(() => Directory.GetFiles(app.Inbox, "inbox.*").Length == 1, "the pen files to be taken");
+            Assert.True(File.Exists(Path.Combine(app.Inbox, "inbox.txt")));
             var fromFiles = app.AddedFrom("unknown").Where(d => d.PenData.Source == EvmetixPenData.SourceDevice.File && !d.NeedsSplitting);
             Assert.Contains(fromFiles, d => d.PenData is PGC);
             Assert.Contains(fromFiles, d => d.PenData is STF2);
@@ -101,11 +101,11 @@ namespace NorroTor.Tests
         [Fact]
         public void PenDocumentIsSplitPerFormAndEachFormIsSent()
         {
-            app.DockPen("PEN-J5", "a.stf2", "STF2\npage 70.0.0.0 pen\nstroke 1,1\npage 70.0.0.2 pen\nstroke 2,2\npage 70.9.9.9 pen\nstroke 3,3\n");
+            app.DockPen("PEN-SPLIT", "a.stf2", "STF2\npage 70.0.0.0 pen\nstroke 1,1\npage 70.0.0.2 pen\nstroke 2,2\npage 70.9.9.9 pen\nstroke 3,3\n");
 
-            var inspection = WaitForDocument(d => d.PenData.PenID == "PEN-J5" && d.Name == "Inspection report" && d.Status == Status.OK, "the inspection form");
-            var timesheet = WaitForDocument(d => d.PenData.PenID == "PEN-J5" && d.Name == "Timesheet" && d.Status == Status.OK, "the timesheet form");
-            var original = WaitForDocument(d => d.PenData.PenID == "PEN-J5" && d.NeedsSplitting, "the original");
+            var inspection = WaitForDocument(d => d.PenData.PenID == "PEN-SPLIT" && d.Name == "Inspection report" && d.Status == Status.OK, "the inspection form");
+            var timesheet = WaitForDocument(d => d.PenData.PenID == "PEN-SPLIT" && d.Name == "Timesheet" && d.Status == Status.OK, "the timesheet form");
+            var original = WaitForDocument(d => d.PenData.PenID == "PEN-SPLIT" && d.NeedsSplitting, "the original");
             Assert.Equal(Status.Failed, original.Status);
             Assert.Equal("1 page was not recognized by the system", original.Name);
             Assert.EndsWith("70.9.9.9", original.Message);
@@ -153,8 +153,8 @@ namespace NorroTor.Tests
         [Fact]
         public void ContextMenuDeletesAndShowsHistory()
         {
-            app.DockPen("PEN-J7", "a.pgc", TimesheetPgc);
-            var document = WaitForDocument(d => d.PenData.PenID == "PEN-J7" && d.Status == Status.OK, "the document to be sent");
+            app.DockPen("PEN-MENU", "a.pgc", TimesheetPgc);
+            var document = WaitForDocument(d => d.PenData.PenID == "PEN-MENU" && d.Status == Status.OK, "the document to be sent");
 
             var history = app.OnUi(() =>
             {
@@ -173,8 +173,8 @@ namespace NorroTor.Tests
         [Fact]
         public void DocumentsAndTheirStrokesSurviveARestart()
         {
-            app.DockPen("PEN-J8", "a.pgc", TimesheetPgc);
-            WaitForDocument(d => d.PenData.PenID == "PEN-J8", "a document");
+            app.DockPen("PEN-RESTART", "a.pgc", TimesheetPgc);
+            WaitForDocument(d => d.PenData.PenID == "PEN-RESTART", "a document");
 
             app.OnUi(() =>
             {
@@ -207,19 +207,19 @@ namespace NorroTor.Tests
         [Fact]
         public void SavedSettingsRedirectSendingAndSwitchTheInbox()
         {
-            string parked = Path.Combine(app.Inbox, "j9.pgc");
+            string parked = Path.Combine(app.Inbox, "parked.pgc");
             try
             {
                 SaveSettings(NorroTorFixture.FreePort(), false);
-                app.DockPen("PEN-J9", "a.pgc", TimesheetPgc);
-                var document = WaitForDocument(d => d.PenData.PenID == "PEN-J9" && d.Status == Status.Retry, "no answer from the new server");
+                app.DockPen("PEN-MOVED", "a.pgc", TimesheetPgc);
+                var document = WaitForDocument(d => d.PenData.PenID == "PEN-MOVED" && d.Status == Status.Retry, "no answer from the new server");
                 File.WriteAllText(parked, TimesheetPgc);
                 System.Threading.Thread.Sleep(2000);
                 Assert.True(File.Exists(parked));
 
                 SaveSettings(app.Port, true);
                 app.OnUi(() => ClickMenu(document, "resendToolStripMenuItem"));
-                WaitForDocument(d => d.PenData.PenID == "PEN-J9" && d.Name == "Timesheet" && d.Status == Status.OK, "the resent document");
+                WaitForDocument(d => d.PenData.PenID == "PEN-MOVED" && d.Name == "Timesheet" && d.Status == Status.OK, "the resent document");
                 NorroTorFixture.WaitFor(() => !File.Exists(parked), "the inbox to take the file");
             }
             finally

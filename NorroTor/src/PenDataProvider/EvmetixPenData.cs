@@ -98,12 +98,12 @@ namespace NorroTor.PenDataProvider
             // from the file named by this id.
             this.serializationId = info.GetString("penDataId");
             string[] pages = (string[])info.GetValue("pages", typeof(string[]));
-            PageAddress[] pages2 = new PageAddress[pages.Length];
+            PageAddress[] pageAddresses = new PageAddress[pages.Length];
             for (int i = 0; i < pages.Length; i++)
             {
-                pages2[i] = new PageAddress(pages[i]);
+                pageAddresses[i] = new PageAddress(pages[i]);
             }
-            this.pageIDs = pages2;
+            this.pageIDs = pageAddresses;
             this.penId = info.GetString("penid");
             // The version is checked because only version 2 and later write "source"; reading it
             // from older data would throw.

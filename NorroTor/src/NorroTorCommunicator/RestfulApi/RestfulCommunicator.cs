@@ -530,8 +530,8 @@ namespace NorroTor.NorroTorCommunicator.RestfulApi
                 return false;
             }
             else if (response.StatusCode == HttpStatusCode.InternalServerError) {
-                DispatchConnectionEvent(ConnectionEvent.ConnectionEventType.ConnectionError, (response.Content));
-                logger.Error("RestfulCommunicator::Authentication failed, message: " + (response.Content));
+                DispatchConnectionEvent(ConnectionEvent.ConnectionEventType.ConnectionError, response.Content);
+                logger.Error("RestfulCommunicator::Authentication failed, message: " + response.Content);
                 return false;
             }
             else
