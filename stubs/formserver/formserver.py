@@ -83,7 +83,7 @@ class Handler(BaseHTTPRequestHandler):
                 return self.answer(400, "No page of a known form", {"X-XMS-AutoRetry": str(args.retry)})
             form, doc_id = form_of(known[0]), next(document_ids)
             name = form["label"] or form["app_name"]
-            base = os.path.join(args.data, "documents", str(doc_id))
+            base = os.path.join(documents, str(doc_id))
             with open(base + EXTENSIONS.get(self.headers.get("Content-Type"), ".bin"), "wb") as f:
                 f.write(data)
             with open(base + ".json", "w") as f:
@@ -111,10 +111,10 @@ if __name__ == "__main__":
     parser.add_argument("--data", default=os.path.join(os.path.expanduser("~"), "formserver-data"))
     parser.add_argument("--retry", type=int, default=-1, help="X-XMS-AutoRetry seconds sent with a 400 (-1: give up)")
     args = parser.parse_args()
-    os.makedirs(os.path.join(args.data, "documents"), exist_ok=True)
+    documents = os.path.join(args.data, "documents")
+    os.makedirs(documents, exist_ok=True)
     # ids number on from the documents kept by earlier starts
-    document_ids = itertools.count(1 + max([int(name.split(".")[0]) for name in
-                                            os.listdir(os.path.join(args.data, "documents"))], default=0))
+    document_ids = itertools.count(1 + max([int(name.split(".")[0]) for name in os.listdir(documents)], default=0))
     context = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
     context.load_cert_chain(*make_certificate(args.data))
     server = ThreadingHTTPServer(("localhost", args.port), Handler)
